@@ -90,7 +90,6 @@ namespace MultiTool
                 for (int i = 0, loopTo3 = loopTo2; i <= loopTo3; i++)
                 {
                     ListBox2.Items.Add(lstIp[i].ToString());
-                    Label2.Text = "Extracted: " + ListBox2.Items.Count.ToString();
                     var loopTo4 = ListBox2.Items.Count - 1;
                     // A failed Match turns into an empty string, so empty entries are dropped
                     // here. The loop walks backwards so RemoveAt does not shift indexes it has yet
@@ -100,6 +99,7 @@ namespace MultiTool
                         if (string.IsNullOrEmpty(Conversions.ToString(ListBox2.Items[j])))
                             ListBox2.Items.RemoveAt(j);
                     }
+                    Label2.Text = "Extracted: " + ListBox2.Items.Count.ToString();
                 }
 
                 if (ListBox2.Items.Count == 0)
