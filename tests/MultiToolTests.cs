@@ -37,7 +37,7 @@ namespace Tests
         [Fact]
         public void LoadFillsTheSourceListFromTheChosenFile()
         {
-            Ui.Run(() => Ui.Click(form.BunifuThinButton21), TextFile("one", "two", "three"));
+            Ui.Run(() => Ui.Click(form.BunifuThinButton21), Ui.Choose(TextFile("one", "two", "three")));
             Assert.Equal(new[] { "one", "two", "three" }, Items(form.ListBox1));
             Assert.Equal("Loaded: 3", form.Label1.Text);
         }
@@ -90,7 +90,7 @@ namespace Tests
             Assert.Equal(new[] { "There's nothing to save!" }, Ui.Run(() => Ui.Click(form.BunifuThinButton22)));
             form.ListBox2.Items.AddRange(new object[] { "12", "7" });
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            Ui.Run(() => Ui.Click(form.BunifuThinButton22), path);
+            Ui.Run(() => Ui.Click(form.BunifuThinButton22), Ui.Choose(path));
             Assert.Equal(new[] { "12", "7" }, File.ReadAllLines(path));
         }
 
@@ -110,11 +110,11 @@ namespace Tests
         [Fact]
         public void ToolsLoadTheFileAndSaveTheList()
         {
-            Ui.Run(() => Ui.Click(form.BunifuThinButton26), TextFile("b", "a"));
+            Ui.Run(() => Ui.Click(form.BunifuThinButton26), Ui.Choose(TextFile("b", "a")));
             Assert.Equal(new[] { "b", "a" }, Items(form.ListBox3));
             Assert.Equal("Loaded: 2", form.Label7.Text);
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            Ui.Run(() => Ui.Click(form.BunifuThinButton212), path);
+            Ui.Run(() => Ui.Click(form.BunifuThinButton212), Ui.Choose(path));
             Assert.Equal(new[] { "b", "a" }, File.ReadAllLines(path));
         }
 

@@ -26,9 +26,9 @@ namespace Tests
 
         /// <summary>
         /// Runs <paramref name="action"/> while a timer closes every message box it opens, keeping
-        /// its text, and answers a file dialog with <paramref name="fileName"/>.
+        /// its text, and hands the first other modal form it opens to <paramref name="answer"/>.
         /// </summary>
-        public static List<string> Run(Action action, string fileName = null)
+        public static List<string> Run(Action action, Action<Form> answer = null)
         {
             var messages = new List<string>();
             var timer = new Timer { Interval = 50 };
@@ -42,12 +42,11 @@ namespace Tests
                         messages.Add((string)text.GetValue(form));
                         form.Close();
                     }
-                    else if (fileName != null && form.Modal)
+                    else if (answer != null && form.Modal)
                     {
-                        All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                        Button confirm = All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
-                        form.BeginInvoke((MethodInvoker)confirm.PerformClick);
-                        fileName = null;
+                        Action<Form> reply = answer;
+                        answer = null;
+                        form.BeginInvoke((MethodInvoker)(() => reply(form)));
                     }
                 }
             };
@@ -61,6 +60,18 @@ namespace Tests
                 timer.Dispose();
             }
             return messages;
+        }
+
+        /// <summary>
+        /// Answers a file dialog with <paramref name="fileName"/>.
+        /// </summary>
+        public static Action<Form> Choose(string fileName)
+        {
+            return form =>
+            {
+                All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
         }
 
         static IEnumerable<Control> All(Control parent)

@@ -147,8 +147,12 @@ namespace MultiTool
         {
             gSelectedMSM = SelectedMSM;
             gSelectedData = SelectedData;
+            // A new file starts its own numbering: the highest index and group number are taken
+            // from it on the next SaveEntry.
+            HighNum = 0;
+            HighNum2 = 0;
             string directoryName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            string[] strArray = new string[] { "assassin_m.msm", "assassin_m.msm", "warrior_m.msm", "warrior_w.msm", "sura_m.msm", "sura_w.msm", "shaman_m.msm", "shaman_w.msm", "lycan_m.msm", "lycan_w.msm" };
+            string[] strArray = new string[] { "assassin_m.msm", "assassin_w.msm", "warrior_m.msm", "warrior_w.msm", "sura_m.msm", "sura_w.msm", "shaman_m.msm", "shaman_w.msm", "lycan_m.msm", "lycan_w.msm" };
             this.HairDataPack[0].sSelectedFile = directoryName + @"\msm_creator\msm_files\" + strArray[SelectedMSM];
             int num = 0;
             int num2 = 0;
@@ -262,6 +266,7 @@ namespace MultiTool
                                             if (str.IndexOf("}") > -1)
                                             {
                                                 this.ShapeDataPack[num - 1].SourceSkinCount = 0;
+                                                this.ShapeDataPack[num - 1].TargetSkinCount = 0;
                                                 num3 = 1;
                                                 break;
                                             }
