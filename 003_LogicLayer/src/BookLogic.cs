@@ -1,6 +1,7 @@
 using System.Linq;
 using DataLayer;
 using System.Data.Linq;
+using DataContext = DataLayer.DataContext;
 
 namespace LogicLayer
 {
