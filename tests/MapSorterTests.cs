@@ -152,6 +152,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TheMeshTextureIsTheFirstPathUpToItsExtension()
+        {
+            string mesh = Path.GetTempFileName();
+            File.WriteAllText(mesh, "\0\u0001D:\\Ymir Work\\fx\\fire.dds\0\u0002d:\\ymir work\\fx\\b.tga\0");
+            var files = new System.Collections.Generic.List<string>();
+            using (var box = new RichTextBox())
+            {
+                box.CreateControl();
+                new mse_grabber(new MyDebug.PrintDebug(box)).get_mde_Textures(files, new System.Collections.Generic.List<string> { mesh });
+            }
+            Assert.Equal(new[] { @"D:\Ymir Work\fx\fire.dds" }, files);
+        }
+
+        [Fact]
         public void AShapeFileCanBeLoadedManyTimes()
         {
             ShapeFile("shaman_m.msm");

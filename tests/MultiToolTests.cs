@@ -54,12 +54,15 @@ namespace Tests
         }
 
         [Fact]
-        public void ExtractSaysWhenNothingIsLoadedOrNothingMatches()
+        public void ExtractSaysWhenNothingIsLoadedNothingMatchesOrThePatternIsMalformed()
         {
             Assert.Equal(new[] { "Load a text file first" }, Ui.Run(() => Ui.Click(form.BunifuThinButton24)));
             form.ListBox1.Items.Add("abc");
             form.TextBox1.Text = @"\d";
             Assert.Equal(new[] { "Could not extract data!" }, Ui.Run(() => Ui.Click(form.BunifuThinButton24)));
+            Assert.Empty(form.ListBox2.Items);
+            form.TextBox1.Text = "(";
+            Assert.Single(Ui.Run(() => Ui.Click(form.BunifuThinButton24)));
             Assert.Empty(form.ListBox2.Items);
         }
 

@@ -97,9 +97,8 @@ namespace MultiTool
             {
                 string m_filename = Path.GetFileName(gr2Files[i]);
                 string filepath = Path.GetDirectoryName(gr2Files[i]);
-                // The .msa shares the .gr2 base name, so "run.gr2" becomes "run.msa". Replace is
-                // case-sensitive, so a ".GR2" name is left unchanged.
-                m_filename = m_filename.Replace(".gr2", ".msa");
+                // The .msa shares the .gr2 base name, so "run.gr2" and "run.GR2" become "run.msa".
+                m_filename = Path.ChangeExtension(m_filename, ".msa");
 
                 string sourceFile_msa = Path.Combine(filepath, m_filename);
 

@@ -26,7 +26,8 @@ namespace MultiTool
                 // Each line of the file becomes one item, replacing the previous contents.
                 ListBox1.Items.AddRange(File.ReadAllLines(OpenFileDialog1.FileName));
                 Label1.Text = "Loaded: " + ListBox1.Items.Count.ToString();
-                ListBox1.SelectedIndex = 0;
+                if (ListBox1.Items.Count > 0)
+                    ListBox1.SelectedIndex = 0;
             }
         }
 
@@ -75,12 +76,21 @@ namespace MultiTool
                 MessageBox.Show("Load a text file first", "Alert!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             var loopTo = ListBox1.Items.Count - 1;
-            for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+            try
             {
-                // Only the first match in each line is kept. An empty pattern matches the empty
-                // string, so every entry is dropped.
-                match = Regex.Match(Conversions.ToString(ListBox1.Items[i]), Regx);
-                lstIp.Add(match);
+                for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+                {
+                    // Only the first match in each line is kept. An empty pattern matches the empty
+                    // string, so every entry is dropped.
+                    match = Regex.Match(Conversions.ToString(ListBox1.Items[i]), Regx);
+                    lstIp.Add(match);
+                }
+            }
+            catch (ArgumentException ex)
+            {
+                // A malformed pattern is reported and nothing is extracted.
+                MessageBox.Show(ex.Message, "Alert!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             if (lstIp.Count > 0)
@@ -155,7 +165,8 @@ namespace MultiTool
                 ListBox3.Items.Clear();
                 ListBox3.Items.AddRange(File.ReadAllLines(OpenFileDialog2.FileName));
                 Label7.Text = "Loaded: " + ListBox3.Items.Count.ToString();
-                ListBox3.SelectedIndex = 0;
+                if (ListBox3.Items.Count > 0)
+                    ListBox3.SelectedIndex = 0;
             }
         }
 

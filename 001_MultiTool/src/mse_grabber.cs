@@ -166,7 +166,7 @@ namespace MultiTool
                     // The system ANSI code page turns the mesh bytes into text so the regex can
                     // find embedded paths.
                     snpf_bytes_byte = System.Text.Encoding.Default.GetString(buffer);
-                    string pattern = @"(d:\\\\ymir work.*)(.dds|.tga)";
+                    string pattern = @"(d:\\ymir work.*?)(\.dds|\.tga)";
                     System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(snpf_bytes_byte, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     // Only the first match per mesh file is taken, and it is added without a
                     // duplicate check.

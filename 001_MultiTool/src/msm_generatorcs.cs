@@ -39,7 +39,7 @@ namespace MultiTool
                         {
                             this.HairDataPack[position].sSourceSkin = new string[20];
                         }
-                        this.HairDataPack[position].sSourceSkin[this.HairDataPack[position].sSourceSkinPos] = entry;
+                        this.HairDataPack[position].sSourceSkin[this.HairDataPack[position].SourceSkinCount] = entry;
                         this.HairDataPack[position].SourceSkinCount++;
                         if (this.HairDataPack[position].sSourceSkinPos < 1)
                         {
@@ -52,7 +52,7 @@ namespace MultiTool
                         {
                             this.HairDataPack[position].sTargetSkin = new string[20];
                         }
-                        this.HairDataPack[position].sTargetSkin[this.HairDataPack[position].sTargetSkinPos] = entry;
+                        this.HairDataPack[position].sTargetSkin[this.HairDataPack[position].TargetSkinCount] = entry;
                         this.HairDataPack[position].TargetSkinCount++;
                         if (this.HairDataPack[position].sTargetSkinPos < 1)
                         {
@@ -209,6 +209,8 @@ namespace MultiTool
                                             this.checkEntry(str, num - 1, num5);
                                             if (str.IndexOf("}") > -1)
                                             {
+                                                this.HairDataPack[num - 1].SourceSkinCount = 0;
+                                                this.HairDataPack[num - 1].TargetSkinCount = 0;
                                                 num3 = 1;
                                                 break;
                                             }

@@ -241,7 +241,8 @@ namespace MultiTool.Desktop
 
         private void ApplyHotkeys()
         {
-            if (closing) return;
+            // Once disposal has begun, no new hotkeys are registered.
+            if (stopping) return;
             string configuration = model.Settings.StartHotkey + "\n" + model.Settings.StopHotkey;
             // The key joins both hotkeys, so re-registration happens only when either one changes.
             if (configuration == hotkeyConfiguration) return;

@@ -43,7 +43,7 @@ public static class HotkeyCapture
         string keyName = key switch
         {
             >= Key.D0 and <= Key.D9 => (key - Key.D0).ToString(),
-            Key.Enter => "?",
+            Key.Enter => "Enter",
             _ => key.ToString(),
         };
         // The order is fixed whatever the press order. For example, Shift then Ctrl then A gives
