@@ -213,6 +213,8 @@ namespace DataLayer
             {
                 throw new IndexOutOfRangeException("Could not update folder of book. Book with id " + id + " is not valid");
             }
+            if (GetFolder(folderId) == null)
+                throw new ArgumentOutOfRangeException("Folder Id", folderId, "Not a valid folder");
             existingBook.FolderId = folderId;
             Update();
             return existingBook.FolderId;
@@ -257,6 +259,9 @@ namespace DataLayer
             var existingBook = GetBook(bookToUpdate.BookId);
             if (existingBook != null)
             {
+                Folder parentFolder = GetFolder(bookToUpdate.FolderId);
+                if (parentFolder == null)
+                    throw new ArgumentOutOfRangeException("Folder Id", bookToUpdate.FolderId, "Not a valid folder");
                 existingBook.Title = bookToUpdate.Title;
                 existingBook.FolderId = bookToUpdate.FolderId;
                 existingBook.Publisher = bookToUpdate.Publisher;
@@ -269,9 +274,6 @@ namespace DataLayer
                 existingBook.Extension = bookToUpdate.Extension;
 
                 
-                Folder parentFolder = GetFolder(existingBook.FolderId);
-                if (parentFolder == null)
-                    throw new ArgumentOutOfRangeException("Folder Id", existingBook.FolderId, "Not a valid folder");
                 Update();
                 return existingBook.BookId;
             }
