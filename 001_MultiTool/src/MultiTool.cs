@@ -42,8 +42,7 @@ namespace MultiTool
             {
                 // This overwrites any existing file. Close flushes the buffered lines to disk.
                 var file = new StreamWriter(saveFileDialog.FileName);
-                var loopTo = ListBox2.Items.Count - 1;
-                for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+                for (int i = 0; i < ListBox2.Items.Count; i++)
                     file.WriteLine(ListBox2.Items[i]);
                 file.Close();
             }
@@ -67,23 +66,22 @@ namespace MultiTool
         private void BunifuThinButton24_Click(object sender, EventArgs e)
         {
             ListBox2.Items.Clear();
-            List<object> lstIp = new List<object>();
+            List<object> matches = new List<object>();
             object match;
-            var Regx = TextBox1.Text.ToString();
+            var pattern = TextBox1.Text;
             // This does not return. With no items both loops run zero times and nothing further
             // happens.
             if (ListBox1.Items.Count == 0)
                 MessageBox.Show("Load a text file first", "Alert!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-            var loopTo = ListBox1.Items.Count - 1;
             try
             {
-                for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+                for (int i = 0; i < ListBox1.Items.Count; i++)
                 {
                     // Only the first match in each line is kept. An empty pattern matches the empty
                     // string, so every entry is dropped.
-                    match = Regex.Match(Conversions.ToString(ListBox1.Items[i]), Regx);
-                    lstIp.Add(match);
+                    match = Regex.Match(Conversions.ToString(ListBox1.Items[i]), pattern);
+                    matches.Add(match);
                 }
             }
             catch (ArgumentException ex)
@@ -93,18 +91,16 @@ namespace MultiTool
                 return;
             }
 
-            if (lstIp.Count > 0)
+            if (matches.Count > 0)
             {
                 ListBox2.Items.Clear();
-                var loopTo2 = lstIp.Count - 1;
-                for (int i = 0, loopTo3 = loopTo2; i <= loopTo3; i++)
+                for (int i = 0; i < matches.Count; i++)
                 {
-                    ListBox2.Items.Add(lstIp[i].ToString());
-                    var loopTo4 = ListBox2.Items.Count - 1;
+                    ListBox2.Items.Add(matches[i].ToString());
                     // A failed Match turns into an empty string, so empty entries are dropped
                     // here. The loop walks backwards so RemoveAt does not shift indexes it has yet
                     // to visit.
-                    for (int j = loopTo4; j >= 0; j += -1)
+                    for (int j = ListBox2.Items.Count - 1; j >= 0; j--)
                     {
                         if (string.IsNullOrEmpty(Conversions.ToString(ListBox2.Items[j])))
                             ListBox2.Items.RemoveAt(j);
@@ -135,8 +131,8 @@ namespace MultiTool
 
         private void BunifuThinButton25_Click(object sender, EventArgs e)
         {
-            var Setstr = TextBox4.Text.ToString();
-            var argString = TextBox5.Text.ToString();
+            var findText = TextBox4.Text;
+            var replaceText = TextBox5.Text;
             if (ListBox2.Items.Count == 0)
                 MessageBox.Show("Extract Data First!", "Alert!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             else if (TextBox4.Text.Length == 0)
@@ -145,13 +141,12 @@ namespace MultiTool
             {
                 // Empty find text was rejected above, because String.Replace throws on an empty
                 // oldValue. An empty "Replace with" deletes every occurrence.
-                var loopTo = ListBox2.Items.Count - 1;
-                for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+                for (int i = 0; i < ListBox2.Items.Count; i++)
                 {
                     // Matching is ordinal and case-sensitive, and Replace changes every occurrence
                     // in the item.
-                    if (ListBox2.Items[i].ToString().Contains(Setstr))
-                        ListBox2.Items[i] = ListBox2.Items[i].ToString().Replace(Setstr, argString);
+                    if (ListBox2.Items[i].ToString().Contains(findText))
+                        ListBox2.Items[i] = ListBox2.Items[i].ToString().Replace(findText, replaceText);
                 }
             }
         }
@@ -201,7 +196,7 @@ namespace MultiTool
                             // Rnd() is in [0, 1), so index falls between 0 and i. For example, i =
                             // 3 and Rnd = 0.6 give Round(1.8) = 2. The picked item moves to the
                             // end, and when i = 0 the first item always moves.
-                            int index = (int)Math.Round(Conversion.Int(i) * VBMath.Rnd());
+                            int index = (int)Math.Round(i * VBMath.Rnd());
                             val = Conversions.ToString(ListBox3.Items[index]);
                             ListBox3.Items.RemoveAt(index);
                             ListBox3.Items.Add(val);
@@ -223,25 +218,23 @@ namespace MultiTool
 
         private void BunifuThinButton210_Click(object sender, EventArgs e)
         {
-            List<object> lstIp = new List<object>();
+            List<object> converted = new List<object>();
             if (ListBox3.Items.Count == 0)
                 MessageBox.Show("Load a text file first", "Alert!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             object match;
-            var loopTo = ListBox3.Items.Count - 1;
-            for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+            for (int i = 0; i < ListBox3.Items.Count; i++)
             {
                 match = Regex.Replace(Conversions.ToString(ListBox3.Items[i]), "@([-\\w]+(?:\\.[-\\w]+)*)\\.([A-Za-z]{2,4})\\b", "", RegexOptions.IgnorePatternWhitespace);
-                lstIp.Add(match);
+                converted.Add(match);
             }
 
-            if (lstIp.Count > 0)
+            if (converted.Count > 0)
             {
                 // If Sorted is set, the converted items are re-sorted as they are added.
                 ListBox3.Items.Clear();
-                var loopTo2 = lstIp.Count - 1;
-                for (int i = 0, loopTo3 = loopTo2; i <= loopTo3; i++)
-                    ListBox3.Items.Add(lstIp[i].ToString());
+                for (int i = 0; i < converted.Count; i++)
+                    ListBox3.Items.Add(converted[i].ToString());
                 MessageBox.Show("Converted Successfully!", "Information!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -269,7 +262,7 @@ namespace MultiTool
             {
                 // The items are strings, so Distinct compares by value with case sensitivity. It
                 // keeps the first occurrence of each item in its existing order.
-                var rst = new object[ListBox3.Items.Count - 1 + 1];
+                var rst = new object[ListBox3.Items.Count];
                 ListBox3.Items.CopyTo(rst, 0);
                 ListBox3.Items.Clear();
                 ListBox3.Items.AddRange(rst.Distinct().ToArray());
@@ -299,8 +292,7 @@ namespace MultiTool
             else if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 var file = new StreamWriter(saveFileDialog.FileName);
-                var loopTo = ListBox3.Items.Count - 1;
-                for (int i = 0, loopTo1 = loopTo; i <= loopTo1; i++)
+                for (int i = 0; i < ListBox3.Items.Count; i++)
                     file.WriteLine(ListBox3.Items[i]);
                 file.Close();
             }
