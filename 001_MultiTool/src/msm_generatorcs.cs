@@ -4,12 +4,12 @@ namespace MultiTool
 
     public class msm_generatorcs
     {
-        public HairData[] HairDataPack = new HairData[0x3a98];
+        public HairData[] HairDataPack = new HairData[15000];
         private static int gSelectedData;
         private static int gSelectedMSM;
-        private static int HighNum = 0;
-        private static int HighNum2 = 0;
-        public ShapeData[] ShapeDataPack = new ShapeData[0x3a98];
+        private static int HighIndex = 0;
+        private static int HighDataNum = 0;
+        public ShapeData[] ShapeDataPack = new ShapeData[15000];
 
         public void checkEntry(string entry, int position, int startLine)
         {
@@ -21,11 +21,9 @@ namespace MultiTool
             {
                 if (!string.IsNullOrEmpty(entry))
                 {
-                    int num;
                     if (entry.IndexOf("HairIndex") > -1)
                     {
-                        num = int.Parse(this.RemoveSubString(entry, "HairIndex"));
-                        this.HairDataPack[position].sHairIndex = num;
+                        this.HairDataPack[position].sHairIndex = int.Parse(this.RemoveSubString(entry, "HairIndex"));
                         this.HairDataPack[position].sHairIndexPos = startLine;
                     }
                     if (entry.IndexOf("Model") > -1)
@@ -65,12 +63,10 @@ namespace MultiTool
             {
                 if (!string.IsNullOrEmpty(entry))
                 {
-                    int num2;
                     if (entry.IndexOf("ShapeIndex") > -1)
                     {
-                        num2 = int.Parse(this.RemoveSubString(entry, "ShapeIndex"));
                         this.ShapeDataPack[position].sShapeIndexPos = startLine;
-                        this.ShapeDataPack[position].sShapeIndex = num2;
+                        this.ShapeDataPack[position].sShapeIndex = int.Parse(this.RemoveSubString(entry, "ShapeIndex"));
                     }
                     if (entry.IndexOf("Model") > -1)
                     {
@@ -114,21 +110,21 @@ namespace MultiTool
 
         public void lineChanger(string NewText, string FileName, int LineToEdit)
         {
-            int num = 0;
+            int inserted = 0;
             string[] src = System.IO.File.ReadAllLines(FileName);
             string[] contents = new string[src.Length + 1];
             for (int i = 0; i < src.Length; i++)
             {
-                if ((i != (LineToEdit - 1)) && (num == 0))
+                if ((i != (LineToEdit - 1)) && (inserted == 0))
                 {
                     contents[i] = src[i];
                 }
-                if ((i == (LineToEdit - 1)) && (num == 0))
+                if ((i == (LineToEdit - 1)) && (inserted == 0))
                 {
-                    num = 1;
+                    inserted = 1;
                     contents[i] = NewText;
                 }
-                if (num == 1)
+                if (inserted == 1)
                 {
                     contents[i + 1] = src[i];
                 }
@@ -136,7 +132,7 @@ namespace MultiTool
             System.IO.File.WriteAllLines(FileName, contents);
         }
 
-        public void lineChangerOverrride(string NewText, string FileName, int LineToEdit)
+        public void lineChangerOverride(string NewText, string FileName, int LineToEdit)
         {
             string[] contents = System.IO.File.ReadAllLines(FileName);
             contents[LineToEdit - 1] = NewText;
@@ -149,134 +145,132 @@ namespace MultiTool
             gSelectedData = SelectedData;
             // A new file starts its own numbering: the highest index and group number are taken
             // from it on the next SaveEntry.
-            HighNum = 0;
-            HighNum2 = 0;
+            HighIndex = 0;
+            HighDataNum = 0;
             string directoryName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            string[] strArray = new string[] { "assassin_m.msm", "assassin_w.msm", "warrior_m.msm", "warrior_w.msm", "sura_m.msm", "sura_w.msm", "shaman_m.msm", "shaman_w.msm", "lycan_m.msm", "lycan_w.msm" };
-            this.HairDataPack[0].sSelectedFile = directoryName + @"\msm_creator\msm_files\" + strArray[SelectedMSM];
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            string[] msmFiles = new string[] { "assassin_m.msm", "assassin_w.msm", "warrior_m.msm", "warrior_w.msm", "sura_m.msm", "sura_w.msm", "shaman_m.msm", "shaman_w.msm", "lycan_m.msm", "lycan_w.msm" };
+            this.HairDataPack[0].sSelectedFile = directoryName + @"\msm_creator\msm_files\" + msmFiles[SelectedMSM];
+            int groupHeaders = 0;
+            int lineNumber = 0;
+            int groupClosed = 0;
+            int groupCount = 0;
+            int groupLine = 0;
             this.HairDataPack[0].sLastLine = 0;
             if (System.IO.File.Exists(this.HairDataPack[0].sSelectedFile))
             {
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(this.HairDataPack[0].sSelectedFile))
                 {
-                    string str;
-                    string str2;
+                    string entry;
+                    string line;
                     if (SelectedData == 0)
                     {
-                        while ((str2 = reader.ReadLine()) != null)
+                        while ((line = reader.ReadLine()) != null)
                         {
-                            num2++;
-                            if ((str2.IndexOf("}") > -1) && (num3 == 1))
+                            lineNumber++;
+                            if ((line.IndexOf("}") > -1) && (groupClosed == 1))
                             {
-                                this.HairDataPack[0].sLastLine = num2;
-                                this.HairDataPack[0].sHairDataCount = num4;
-                                num3 = 0;
-                                num5 = 0;
+                                this.HairDataPack[0].sLastLine = lineNumber;
+                                this.HairDataPack[0].sHairDataCount = groupCount;
+                                groupClosed = 0;
+                                groupLine = 0;
                             }
-                            if (str2.IndexOf("HairDataCount") > -1)
+                            if (line.IndexOf("HairDataCount") > -1)
                             {
-                                this.HairDataPack[0].sHairDataCountPos = num2;
+                                this.HairDataPack[0].sHairDataCountPos = lineNumber;
                             }
-                            if (str2.IndexOf("Group HairData") > -1)
+                            if (line.IndexOf("Group HairData") > -1)
                             {
-                                num5 = 0;
-                                if (num > 0)
+                                groupLine = 0;
+                                if (groupHeaders > 0)
                                 {
                                     string pattern = "[0-9]";
-                                    System.Text.RegularExpressions.MatchCollection matchs = new System.Text.RegularExpressions.Regex(pattern).Matches(str2);
-                                    string s = string.Empty;
-                                    for (int j = 0; j < matchs.Count; j++)
+                                    System.Text.RegularExpressions.MatchCollection digits = new System.Text.RegularExpressions.Regex(pattern).Matches(line);
+                                    string number = string.Empty;
+                                    for (int j = 0; j < digits.Count; j++)
                                     {
-                                        s = s + matchs[j].Value;
+                                        number = number + digits[j].Value;
                                     }
-                                    int num9 = int.Parse(s);
-                                    this.HairDataPack[num - 1].sHairDataNum = num9;
-                                    num4++;
-                                    this.HairDataPack[num - 1].sStartLine = num2;
-                                    this.HairDataPack[num - 1].sGroup = str2;
+                                    this.HairDataPack[groupHeaders - 1].sHairDataNum = int.Parse(number);
+                                    groupCount++;
+                                    this.HairDataPack[groupHeaders - 1].sStartLine = lineNumber;
+                                    this.HairDataPack[groupHeaders - 1].sGroup = line;
                                     do
                                     {
-                                        str = reader.ReadLine();
-                                        num5++;
-                                        num2++;
-                                        if (!string.IsNullOrEmpty(str))
+                                        entry = reader.ReadLine();
+                                        groupLine++;
+                                        lineNumber++;
+                                        if (!string.IsNullOrEmpty(entry))
                                         {
-                                            this.checkEntry(str, num - 1, num5);
-                                            if (str.IndexOf("}") > -1)
+                                            this.checkEntry(entry, groupHeaders - 1, groupLine);
+                                            if (entry.IndexOf("}") > -1)
                                             {
-                                                this.HairDataPack[num - 1].SourceSkinCount = 0;
-                                                this.HairDataPack[num - 1].TargetSkinCount = 0;
-                                                num3 = 1;
+                                                this.HairDataPack[groupHeaders - 1].SourceSkinCount = 0;
+                                                this.HairDataPack[groupHeaders - 1].TargetSkinCount = 0;
+                                                groupClosed = 1;
                                                 break;
                                             }
                                         }
                                     }
-                                    while (str != null);
+                                    while (entry != null);
                                 }
-                                num++;
+                                groupHeaders++;
                             }
                         }
                     }
                     if (SelectedData == 1)
                     {
-                        while ((str2 = reader.ReadLine()) != null)
+                        while ((line = reader.ReadLine()) != null)
                         {
-                            num2++;
-                            if ((str2.IndexOf("}") > -1) && (num3 == 1))
+                            lineNumber++;
+                            if ((line.IndexOf("}") > -1) && (groupClosed == 1))
                             {
-                                this.ShapeDataPack[0].sLastLine = num2;
-                                num3 = 0;
-                                num5 = 0;
-                                this.ShapeDataPack[0].sShapeDataCount = num4;
+                                this.ShapeDataPack[0].sLastLine = lineNumber;
+                                groupClosed = 0;
+                                groupLine = 0;
+                                this.ShapeDataPack[0].sShapeDataCount = groupCount;
                                 reader.Close();
                                 return;
                             }
-                            if (str2.IndexOf("ShapeDataCount") > -1)
+                            if (line.IndexOf("ShapeDataCount") > -1)
                             {
-                                this.ShapeDataPack[0].sShapeDataCountPos = num2;
+                                this.ShapeDataPack[0].sShapeDataCountPos = lineNumber;
                             }
-                            if (str2.IndexOf("Group ShapeData") > -1)
+                            if (line.IndexOf("Group ShapeData") > -1)
                             {
-                                num5 = 0;
-                                if (num > 0)
+                                groupLine = 0;
+                                if (groupHeaders > 0)
                                 {
-                                    string str4 = "[0-9]";
-                                    System.Text.RegularExpressions.MatchCollection matchs = new System.Text.RegularExpressions.Regex(str4).Matches(str2);
-                                    string s = string.Empty;
-                                    for (int j = 0; j < matchs.Count; j++)
+                                    string pattern = "[0-9]";
+                                    System.Text.RegularExpressions.MatchCollection digits = new System.Text.RegularExpressions.Regex(pattern).Matches(line);
+                                    string number = string.Empty;
+                                    for (int j = 0; j < digits.Count; j++)
                                     {
-                                        s = s + matchs[j].Value;
+                                        number = number + digits[j].Value;
                                     }
-                                    int num9 = int.Parse(s);
-                                    this.ShapeDataPack[num - 1].sShapeDataNum = num9;
-                                    num4++;
-                                    this.ShapeDataPack[num - 1].sStartLine = num2;
-                                    this.ShapeDataPack[num - 1].sGroup = str2;
+                                    this.ShapeDataPack[groupHeaders - 1].sShapeDataNum = int.Parse(number);
+                                    groupCount++;
+                                    this.ShapeDataPack[groupHeaders - 1].sStartLine = lineNumber;
+                                    this.ShapeDataPack[groupHeaders - 1].sGroup = line;
                                     do
                                     {
-                                        str = reader.ReadLine();
-                                        num5++;
-                                        num2++;
-                                        if (!string.IsNullOrEmpty(str))
+                                        entry = reader.ReadLine();
+                                        groupLine++;
+                                        lineNumber++;
+                                        if (!string.IsNullOrEmpty(entry))
                                         {
-                                            this.checkEntry(str, num - 1, num5);
-                                            if (str.IndexOf("}") > -1)
+                                            this.checkEntry(entry, groupHeaders - 1, groupLine);
+                                            if (entry.IndexOf("}") > -1)
                                             {
-                                                this.ShapeDataPack[num - 1].SourceSkinCount = 0;
-                                                this.ShapeDataPack[num - 1].TargetSkinCount = 0;
-                                                num3 = 1;
+                                                this.ShapeDataPack[groupHeaders - 1].SourceSkinCount = 0;
+                                                this.ShapeDataPack[groupHeaders - 1].TargetSkinCount = 0;
+                                                groupClosed = 1;
                                                 break;
                                             }
                                         }
                                     }
-                                    while (str != null);
+                                    while (entry != null);
                                 }
-                                num++;
+                                groupHeaders++;
                             }
                         }
                     }
@@ -287,14 +281,13 @@ namespace MultiTool
             {
                 Console.WriteLine("File Does not exist: " + this.HairDataPack[0].sSelectedFile);
             }
-            this.ShapeDataPack[0].sShapeDataCount = num4;
+            this.ShapeDataPack[0].sShapeDataCount = groupCount;
         }
 
         private string RemoveSubString(string StringToEdit, string StringToRemove)
         {
             string str = StringToEdit;
-            char ch = '\t';
-            str = str.Replace(ch.ToString(), "");
+            str = str.Replace("\t", "");
             str = str.Replace(StringToRemove, "");
             return str.Replace("\"", "");
         }
@@ -305,26 +298,26 @@ namespace MultiTool
             {
                 for (int i = 0; i < this.HairDataPack[0].sHairDataCount; i++)
                 {
-                    if (HighNum < this.HairDataPack[i].sHairIndex)
+                    if (HighIndex < this.HairDataPack[i].sHairIndex)
                     {
-                        HighNum = this.HairDataPack[i].sHairIndex;
+                        HighIndex = this.HairDataPack[i].sHairIndex;
                     }
                 }
                 for (int j = 0; j < this.HairDataPack[0].sHairDataCount; j++)
                 {
-                    if (HighNum2 < this.HairDataPack[j].sHairDataNum)
+                    if (HighDataNum < this.HairDataPack[j].sHairDataNum)
                     {
-                        HighNum2 = this.HairDataPack[j].sHairDataNum;
+                        HighDataNum = this.HairDataPack[j].sHairDataNum;
                     }
                 }
-                HighNum++;
-                HighNum2++;
-                this.lineChanger("\tGroup HairData" + HighNum2, this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
+                HighIndex++;
+                HighDataNum++;
+                this.lineChanger("\tGroup HairData" + HighDataNum, this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
                 this.HairDataPack[0].sLastLine++;
                 this.HairDataPack[0].sHairDataCount++;
                 this.lineChanger("\t{", this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
                 this.HairDataPack[0].sLastLine++;
-                this.lineChanger("\t\tHairIndex\t\t\t" + HighNum, this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
+                this.lineChanger("\t\tHairIndex\t\t\t" + HighIndex, this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
                 this.HairDataPack[0].sLastLine++;
                 this.lineChanger("\t\tModel\t\t\t\t\"hair/" + ModelName + "\"", this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
                 this.HairDataPack[0].sLastLine++;
@@ -334,28 +327,28 @@ namespace MultiTool
                 this.HairDataPack[0].sLastLine++;
                 this.lineChanger("\t}", this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sLastLine);
                 this.HairDataPack[0].sLastLine++;
-                this.lineChangerOverrride("\tHairDataCount\t\t\t" + this.HairDataPack[0].sHairDataCount, this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sHairDataCountPos);
+                this.lineChangerOverride("\tHairDataCount\t\t\t" + this.HairDataPack[0].sHairDataCount, this.HairDataPack[0].sSelectedFile, this.HairDataPack[0].sHairDataCountPos);
                 this.LoadMSMFile(gSelectedMSM, gSelectedData);
             }
             if (gSelectedData == 1)
             {
                 for (int i = 0; i < this.ShapeDataPack[0].sShapeDataCount; i++)
                 {
-                    if (HighNum < this.ShapeDataPack[i].sShapeIndex)
+                    if (HighIndex < this.ShapeDataPack[i].sShapeIndex)
                     {
-                        HighNum = this.ShapeDataPack[i].sShapeIndex;
+                        HighIndex = this.ShapeDataPack[i].sShapeIndex;
                     }
                 }
                 for (int j = 0; j < this.ShapeDataPack[0].sShapeDataCount; j++)
                 {
-                    if (HighNum2 < this.ShapeDataPack[j].sShapeDataNum)
+                    if (HighDataNum < this.ShapeDataPack[j].sShapeDataNum)
                     {
-                        HighNum2 = this.ShapeDataPack[j].sShapeDataNum;
+                        HighDataNum = this.ShapeDataPack[j].sShapeDataNum;
                     }
                 }
-                HighNum++;
-                HighNum2++;
-                this.lineChanger("\tGroup ShapeData" + HighNum2, this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
+                HighIndex++;
+                HighDataNum++;
+                this.lineChanger("\tGroup ShapeData" + HighDataNum, this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
                 this.ShapeDataPack[0].sLastLine++;
                 this.ShapeDataPack[0].sShapeDataCount++;
                 this.lineChanger("\t{", this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
@@ -365,7 +358,7 @@ namespace MultiTool
                     this.lineChanger("\t\tSpecialPath\t\t\t\"" + SpecialPath + "\"", this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
                     this.ShapeDataPack[0].sLastLine++;
                 }
-                this.lineChanger("\t\tShapeIndex\t\t\t" + HighNum, this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
+                this.lineChanger("\t\tShapeIndex\t\t\t" + HighIndex, this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
                 this.ShapeDataPack[0].sLastLine++;
                 this.lineChanger("\t\tModel\t\t\t\t\"" + ModelName + "\"", this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
                 this.ShapeDataPack[0].sLastLine++;
@@ -375,7 +368,7 @@ namespace MultiTool
                 this.ShapeDataPack[0].sLastLine++;
                 this.lineChanger("\t}", this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sLastLine);
                 this.ShapeDataPack[0].sLastLine++;
-                this.lineChangerOverrride("\tShapeDataCount\t\t\t" + this.ShapeDataPack[0].sShapeDataCount, this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sShapeDataCountPos);
+                this.lineChangerOverride("\tShapeDataCount\t\t\t" + this.ShapeDataPack[0].sShapeDataCount, this.HairDataPack[0].sSelectedFile, this.ShapeDataPack[0].sShapeDataCountPos);
                 this.LoadMSMFile(gSelectedMSM, gSelectedData);
             }
         }
