@@ -44,8 +44,8 @@ namespace MultiTool
         {
             // Paths are resolved from the folder holding the executable, not the working
             // directory.
-            string source_dir_1 = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            createAllDirs(source_dir_1);
+            string source_dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            createAllDirs(source_dir);
         }
 
 
@@ -54,7 +54,7 @@ namespace MultiTool
             List<string> gr2Files = new List<string>();
             List<string> newPathGr2 = new List<string>();
             List<string> destFile_msa_list = new List<string>();
-            List<string> mseSourcePath = new List<string>();
+            List<string> msaSourcePath = new List<string>();
 
             // Accumulation\monster_client must exist or GetFiles throws. Its subfolder tree is
             // mirrored under Accumulation\monster_server.
@@ -82,14 +82,14 @@ namespace MultiTool
 
             // The lists are filled here before either reader runs. The .msa pass logs before the
             // .gr2 pass.
-            getAllmsaAndGr2Files(gr2Files, newPathGr2, destFile_msa_list, mseSourcePath);
-            readAllmseFiles(mseSourcePath);
+            getAllmsaAndGr2Files(gr2Files, newPathGr2, destFile_msa_list, msaSourcePath);
+            readAllmsaFiles(msaSourcePath);
             readAllGrannyFiles(gr2Files, destFile_msa_list);
 
 
         }
 
-        public void getAllmsaAndGr2Files(List<string> gr2Files, List<string> newPathGr2, List<string> destFile_msa_list, List<string> mseSourcePath)
+        public void getAllmsaAndGr2Files(List<string> gr2Files, List<string> newPathGr2, List<string> destFile_msa_list, List<string> msaSourcePath)
         {
             Dbg.DebugTxtDone(gr2Files.Count().ToString());
             Dbg.DebugTxtDone(newPathGr2.Count().ToString());
@@ -105,25 +105,25 @@ namespace MultiTool
                 string destFile_msa = Path.Combine(newPathGr2[i], m_filename);
 
                 // The destination path is recorded whether or not the source .msa exists. Only
-                // existing sources go to mseSourcePath.
+                // existing sources go to msaSourcePath.
                 if (!destFile_msa_list.Contains(destFile_msa))
                     destFile_msa_list.Add(destFile_msa);
 
                 if (File.Exists(sourceFile_msa))
                 {
-                    if (!mseSourcePath.Contains(sourceFile_msa))
-                        mseSourcePath.Add(sourceFile_msa);
+                    if (!msaSourcePath.Contains(sourceFile_msa))
+                        msaSourcePath.Add(sourceFile_msa);
                 }
             }
         }
 
-        public void readAllmseFiles(List<string> mseSourcePath)
+        public void readAllmsaFiles(List<string> msaSourcePath)
         {
-            for (int i = 0; i < mseSourcePath.Count(); i++)
+            for (int i = 0; i < msaSourcePath.Count(); i++)
             { 
-                if (File.Exists(mseSourcePath[i]))
+                if (File.Exists(msaSourcePath[i]))
                 {
-                    using (StreamReader streamReader = new StreamReader(mseSourcePath[i]))
+                    using (StreamReader streamReader = new StreamReader(msaSourcePath[i]))
                     {
                         string strLine;
                         while ((strLine = streamReader.ReadLine()) != null)
@@ -157,7 +157,7 @@ namespace MultiTool
 
         }
 
-        public void readAllGrannyFiles(List<string> gr2Files, List<string> sourceFile_msa_list)
+        public void readAllGrannyFiles(List<string> gr2Files, List<string> destFile_msa_list)
         {
 
             for (int i = 0; i < gr2Files.Count(); i++)
@@ -167,11 +167,8 @@ namespace MultiTool
                 float motionDuration = gr2_getmotionDuration(gr2Files[i]);
                 float accumulationDuration = gr2_getAccumulation(gr2Files[i]);
 
-                string motionDur = motionDuration.ToString();
-                string acuDur = accumulationDuration.ToString();
-
-                Dbg.DebugTxt(motionDur);
-                Dbg.DebugTxt(acuDur);
+                Dbg.DebugTxt(motionDuration.ToString());
+                Dbg.DebugTxt(accumulationDuration.ToString());
             }
         }
 

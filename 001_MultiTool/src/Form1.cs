@@ -15,8 +15,8 @@ namespace MultiTool
         /// needs richTextBox1's handle, which exists by Load.
         /// </summary>
         PrintDebug Dbg = null;
-        MapSorter print_d = null;
-        Accumulation print2_d = null;
+        MapSorter mapSorter = null;
+        Accumulation accumulation = null;
         public Form1()
         {
             InitializeComponent();
@@ -25,8 +25,8 @@ namespace MultiTool
         private void Form1_Load(object sender, EventArgs e)
         {
             Dbg = new PrintDebug(richTextBox1);
-            print_d = new MapSorter(Dbg);
-            print2_d = new Accumulation(Dbg);
+            mapSorter = new MapSorter(Dbg);
+            accumulation = new Accumulation(Dbg);
             // Pack Map, Accu-Reader, Get HwID and Extras start disabled. Only MSM Creator is
             // usable on load.
             darkButton1.Enabled = false;
@@ -38,7 +38,7 @@ namespace MultiTool
         /// <summary>
         /// Reads or replaces the whole log text.
         /// </summary>
-        public string FirstName
+        public string LogText
         {
             get
             {
@@ -60,7 +60,7 @@ namespace MultiTool
             darkButton1.Enabled = false;
             richTextBox1.Text = string.Empty;
             MessageBox.Show("Select ymir folder");
-            print_d.MapSorterMain();
+            mapSorter.MapSorterMain();
             MessageBox.Show("Map packed successfully");
             darkButton1.Enabled = true;
             Dbg.DebugTxtDone("Map packed successfully");
@@ -71,14 +71,14 @@ namespace MultiTool
         // Call the Accumulation function
         private void darkButton2_Click(object sender, EventArgs e)
         {
-            print2_d.Accu_Reader();
+            accumulation.Accu_Reader();
 
         }
 
         // Call the getHwID function
         private void darkButton3_Click(object sender, EventArgs e)
         {
-            print_d.getHwID();
+            mapSorter.getHwID();
         }
 
         private void darkCheckBox1_CheckedChanged(object sender, EventArgs e)

@@ -162,18 +162,17 @@ namespace MultiTool
                         buffer = new byte[fs.Length];
                         fs.Read(buffer, 0, (int)fs.Length);
                     }
-                    string snpf_bytes_byte;
+                    string mesh_text;
                     // The system ANSI code page turns the mesh bytes into text so the regex can
                     // find embedded paths.
-                    snpf_bytes_byte = System.Text.Encoding.Default.GetString(buffer);
+                    mesh_text = System.Text.Encoding.Default.GetString(buffer);
                     string pattern = @"(d:\\ymir work.*?)(\.dds|\.tga)";
-                    System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(snpf_bytes_byte, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(mesh_text, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     // Only the first match per mesh file is taken, and it is added without a
                     // duplicate check.
                     if (match.Success)
                     {
-                        snpf_bytes_byte = match.Value;
-                        files_to_move.Add(snpf_bytes_byte);
+                        files_to_move.Add(match.Value);
                     }
                 }
                 else
@@ -183,15 +182,15 @@ namespace MultiTool
             }
         }
 
-        public void search_files_in_ymir(List<string> mse_files_list, List<string> files_to_move)
+        public void search_files_in_ymir(List<string> search_names, List<string> files_to_move)
         {
             string ymir_path = @"d:\ymir work";
 
-            for (int i = 0; i < mse_files_list.Count(); i++)
+            for (int i = 0; i < search_names.Count(); i++)
             {
                 // The name acts as a search pattern. The first hit is kept (break), a name with no
                 // hit adds nothing, and a missing d:\ymir work throws.
-                foreach (string file in Directory.EnumerateFiles(ymir_path, mse_files_list[i], SearchOption.AllDirectories))
+                foreach (string file in Directory.EnumerateFiles(ymir_path, search_names[i], SearchOption.AllDirectories))
                 {
                     files_to_move.Add(file);
                     break;
@@ -208,18 +207,18 @@ namespace MultiTool
             {
                 if (File.Exists(files_to_move[i]))
                 {
-                    string some_file = files_to_move[i].ToLower();
-                    some_file = Path.Combine(Path.GetDirectoryName(some_file), Path.GetFileName(some_file));
+                    string lower_file = files_to_move[i].ToLower();
+                    lower_file = Path.Combine(Path.GetDirectoryName(lower_file), Path.GetFileName(lower_file));
                     // Example: d:\ymir work\fx\fire.dds becomes
                     // <exe>\MSE\_MSE_Textures_\fx\fire.dds.
-                    string file_name = some_file.Replace(@"d:\ymir work", "");
+                    string file_name = lower_file.Replace(@"d:\ymir work", "");
                     string path = caller_dir + "\\MSE\\_MSE_Textures_" + file_name;
                     string dirName = Path.GetDirectoryName(path);
                     Directory.CreateDirectory(dirName);
                     // An existing copy is left in place, since File.Copy without overwrite would
                     // throw on it.
-                    if (!System.IO.File.Exists(dirName + "\\" + Path.GetFileName(some_file)))
-                        System.IO.File.Copy(some_file, dirName + "\\" + Path.GetFileName(some_file));
+                    if (!System.IO.File.Exists(dirName + "\\" + Path.GetFileName(lower_file)))
+                        System.IO.File.Copy(lower_file, dirName + "\\" + Path.GetFileName(lower_file));
                 }
                 else
                 {
