@@ -45,10 +45,10 @@ namespace DataLayer
         /// <returns>A <see cref="Folder"/> with the specified <paramref name="id"/>.</returns>
         public Folder GetFolder(int id)
         {
-            var contact = (from x in Folders
+            var folder = (from x in Folders
                            where x.FolderId == id
                            select x).SingleOrDefault();
-            return contact;
+            return folder;
         }
 
         /// <summary>
@@ -114,13 +114,13 @@ namespace DataLayer
         /// <exception cref="IndexOutOfRangeException" />
         public bool DeleteFolder(int id)
         {
-            var FolderToDelete = GetFolder(id);
-            if (FolderToDelete == null)
+            var folderToDelete = GetFolder(id);
+            if (folderToDelete == null)
             {
                 throw new IndexOutOfRangeException("Could not delete Folder. Folder with id " + id + " is not valid");
             }
 
-            Folders.DeleteOnSubmit(FolderToDelete);
+            Folders.DeleteOnSubmit(folderToDelete);
             Update();
             return true;
         }
@@ -335,10 +335,10 @@ namespace DataLayer
         /// <returns>A <see cref="BookTag"/> with the specified <paramref name="bookId"/> and <paramref name="tag"/>.</returns>
         public BookTag GetBookTag(int bookId, string tag)
         {
-            var contact = (from x in BookTags
+            var bookTag = (from x in BookTags
                            where x.BookId == bookId && x.Tag == tag
                            select x).SingleOrDefault();
-            return contact;
+            return bookTag;
         }
 
         /// <summary>
@@ -353,12 +353,12 @@ namespace DataLayer
             if (tagExists != null)
                 throw new DuplicateKeyException(tagExists, "The tag " + tagExists.Tag 
                     + " of book " + GetBook(bookId).Title + " already exists");
-            var bookToAdd = new BookTag()
+            var bookTagToAdd = new BookTag()
             {
                 Tag = tag,
                 BookId = bookId
             };
-            return AddNewBookTag(bookToAdd);
+            return AddNewBookTag(bookTagToAdd);
         }
 
         /// <summary>
@@ -382,14 +382,14 @@ namespace DataLayer
         /// <exception cref="IndexOutOfRangeException" />
         public bool DeleteBookTag(int bookId, string tag)
         {
-            var bookToDelete = GetBookTag(bookId, tag);
-            if (bookToDelete == null)
+            var bookTagToDelete = GetBookTag(bookId, tag);
+            if (bookTagToDelete == null)
             {
                 throw new IndexOutOfRangeException("Could not delete Book Tag. Book Tag with id " +
                     bookId + " and name " + tag + " is not valid");
             }
 
-            BookTags.DeleteOnSubmit(bookToDelete);
+            BookTags.DeleteOnSubmit(bookTagToDelete);
             Update();
             return true;
         }
@@ -400,10 +400,10 @@ namespace DataLayer
         /// <returns>An <see cref="IQueryable{BookAuthor}"/> of all <see cref="BookAuthor"/>s for a specific book.</returns>
         public IQueryable<BookAuthor> GetAllBookAuthorsForBook(int bookId)
         {
-            var bookAuthors = from bookTag in BookAuthors
-                           where bookTag.BookId == bookId
-                           orderby bookTag.Author
-                           select bookTag;
+            var bookAuthors = from bookAuthor in BookAuthors
+                           where bookAuthor.BookId == bookId
+                           orderby bookAuthor.Author
+                           select bookAuthor;
             return bookAuthors;
         }
 
@@ -415,10 +415,10 @@ namespace DataLayer
         /// <returns>A <see cref="BookAuthor"/> with the specified <paramref name="bookId"/> and <paramref name="author"/>.</returns>
         public BookAuthor GetBookAuthor(int bookId, string author)
         {
-            var contact = (from x in BookAuthors
+            var bookAuthor = (from x in BookAuthors
                            where x.BookId == bookId && x.Author == author
                            select x).SingleOrDefault();
-            return contact;
+            return bookAuthor;
         }
 
         /// <summary>
@@ -429,16 +429,16 @@ namespace DataLayer
         /// <returns>The id of the added <see cref="BookAuthor"/></returns>
         public int AddBookAuthor(int bookId, string author)
         {
-            var tagExists = GetBookAuthor(bookId, author);
-            if (tagExists != null)
-                throw new DuplicateKeyException(tagExists, "The author " + tagExists.Author
+            var authorExists = GetBookAuthor(bookId, author);
+            if (authorExists != null)
+                throw new DuplicateKeyException(authorExists, "The author " + authorExists.Author
                     + " of book " + GetBook(bookId).Title + " already exists");
-            var bookToAdd = new BookAuthor()
+            var bookAuthorToAdd = new BookAuthor()
             {
                 Author = author,
                 BookId = bookId
             };
-            return AddNewBookAuthor(bookToAdd);
+            return AddNewBookAuthor(bookAuthorToAdd);
         }
 
         /// <summary>
@@ -462,14 +462,14 @@ namespace DataLayer
         /// <exception cref="IndexOutOfRangeException" />
         public bool DeleteBookAuthor(int bookId, string author)
         {
-            var bookToDelete = GetBookAuthor(bookId, author);
-            if (bookToDelete == null)
+            var bookAuthorToDelete = GetBookAuthor(bookId, author);
+            if (bookAuthorToDelete == null)
             {
                 throw new IndexOutOfRangeException("Could not delete Book Author. Book Author with id " +
                     bookId + " and name " + author + " is not valid");
             }
 
-            BookAuthors.DeleteOnSubmit(bookToDelete);
+            BookAuthors.DeleteOnSubmit(bookAuthorToDelete);
             Update();
             return true;
         }

@@ -91,9 +91,9 @@ namespace LogicLayer
             return DataContext.UpdateBook(id, title, folderId, publisher, yearPublished, otherInformation);
         }
 
-        public int UpdateBook(Book bookToAdd)
+        public int UpdateBook(Book bookToUpdate)
         {
-            return DataContext.UpdateABook(bookToAdd);
+            return DataContext.UpdateABook(bookToUpdate);
         }
 
         public int UpdateBookmark(int id, string bookmark)

@@ -125,14 +125,14 @@ namespace LogicLayer
 
         public Stack<Folder> GetFullFolder(Folder folder)
         {
-            Folder folder_ = folder;
+            Folder inspectingFolder = folder;
             Stack<Folder> path = new Stack<Folder>();
-            path.Push(folder_);
+            path.Push(inspectingFolder);
 
-            while (folder_.ParentId != null)
+            while (inspectingFolder.ParentId != null)
             {
-                folder_ = GetFolder((int)folder_.ParentId);
-                path.Push(folder_);
+                inspectingFolder = GetFolder((int)inspectingFolder.ParentId);
+                path.Push(inspectingFolder);
             }
             return path;
         }
