@@ -76,8 +76,8 @@ public partial class App : Application
                         // cancelled sign-in or a mandatory update ends the app.
                         continue;
                     }
-                    MainWindow main2 = new MainWindow(main);
-                    window = main2;
+                    MainWindow mainWindow = new MainWindow(main);
+                    window = mainWindow;
                     DispatcherTimer timer = new DispatcherTimer
                     {
                         Interval = TimeSpan.FromHours(1.0)
@@ -90,7 +90,7 @@ public partial class App : Application
                         }
                     };
 
-                    main2.Closed += delegate
+                    mainWindow.Closed += delegate
                     {
                         timer.Stop();
                     };
@@ -99,15 +99,14 @@ public partial class App : Application
                     // Runs the code after the await outside the Closed handler, so disposal and
                     // the next sign-in do not run inside that event.
                     TaskCompletionSource completion = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
-                    main2.Closed += delegate
+                    mainWindow.Closed += delegate
                     {
                         completion.TrySetResult();
                     };
-                    MainWindow = main2;
-                    main2.Show();
+                    MainWindow = mainWindow;
+                    mainWindow.Show();
                     await completion.Task;
-                    returnToSignIn = main2.ReturnToSignIn && !abort;
-                    main2 = null;
+                    returnToSignIn = mainWindow.ReturnToSignIn && !abort;
                 }
                 finally
                 {
@@ -118,9 +117,9 @@ public partial class App : Application
             while (returnToSignIn);
             Shutdown();
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            ShowError(ex2);
+            ShowError(ex);
             Shutdown(1);
         }
     }

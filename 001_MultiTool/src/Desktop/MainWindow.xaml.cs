@@ -270,10 +270,10 @@ namespace MultiTool.Desktop
         /// then sets closing and queues Close again. The second pass sees closing and lets the
         /// window shut.
         /// </summary>
-        private async void WhenWindowClosing(object sender, CancelEventArgs _)
+        private async void WhenWindowClosing(object sender, CancelEventArgs e)
         {
             if (closing) return;
-            _.Cancel = true;
+            e.Cancel = true;
             // Disposal is already under way, so a repeated close request during the await stays
             // cancelled and does nothing more.
             if (stopping) return;

@@ -23,55 +23,54 @@ public sealed class SoundService : IDisposable
 
 	public string[] Sounds => _sounds;
 
-	public SoundChoice[] Choices => Enumerable.ToArray(Enumerable.Select(Enumerable.Order(Sounds), delegate(string file)
+	public SoundChoice[] Choices => Sounds.Order().Select(delegate(string file)
 	{
-		string text = file;
 		string label;
-		if (text == ga.ii.Fp())
+		if (file == ga.ii.Fp())
 		{
 			label = ga.ii.Fu();
 		}
-		else if (text == ga.ii.FQ())
+		else if (file == ga.ii.FQ())
 		{
 			label = ga.ii.FV();
 		}
-		else if (text == ga.ii.FR())
+		else if (file == ga.ii.FR())
 		{
 			label = ga.ii.Fv();
 		}
-		else if (text == ga.ii.Fr())
+		else if (file == ga.ii.Fr())
 		{
 			label = ga.ii.FW();
 		}
-		else if (text == ga.ii.Cn())
+		else if (file == ga.ii.Cn())
 		{
 			label = ga.ii.Fw();
 		}
-		else if (text == ga.ii.CO())
+		else if (file == ga.ii.CO())
 		{
 			label = ga.ii.FX();
 		}
-		else if (text == ga.ii.Fs())
+		else if (file == ga.ii.Fs())
 		{
 			label = ga.ii.Fx();
 		}
-		else if (text == ga.ii.FT())
+		else if (file == ga.ii.FT())
 		{
 			label = ga.ii.FY();
 		}
-		else if (text == ga.ii.FS())
+		else if (file == ga.ii.FS())
 		{
 			label = ga.ii.Fy();
 		}
-		else if (text == ga.ii.FU())
+		else if (file == ga.ii.FU())
 		{
 			label = ga.ii.FZ();
 		}
-		else if (text == ga.ii.Ft())
+		else if (file == ga.ii.Ft())
 		{
 			label = ga.ii.Fz();
 		}
-		else if (text == ga.ii.Fq())
+		else if (file == ga.ii.Fq())
 		{
 			label = ga.ii.fA();
 		}
@@ -79,8 +78,8 @@ public sealed class SoundService : IDisposable
 		{
 			label = Path.GetFileNameWithoutExtension(file);
 		}
-		return new SoundChoice(text, label);
-	}));
+		return new SoundChoice(file, label);
+	}).ToArray();
 
 	private MediaPlayer? Get(string sound)
 	{

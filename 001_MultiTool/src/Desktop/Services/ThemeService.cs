@@ -12,7 +12,7 @@ public static class ThemeService
 	/// </summary>
 	public static string Normalize(string? name)
 	{
-		if (!(name == ga.ii.aP()))
+		if (name != ga.ii.aP())
 		{
 			return ga.ii.ap();
 		}
@@ -34,29 +34,27 @@ public static class ThemeService
 			[ga.ii.au()] = (flag ? ga.ii.av() : ga.ii.aV()),
 			[ga.ii.aW()] = (flag ? ga.ii.aX() : ga.ii.aw())
 		};
-		foreach (KeyValuePair<string, string> item in dictionary)
+		foreach (var (key, value) in dictionary)
 		{
-			item.Deconstruct(out var key, out var value);
-			string text = key;
 			SolidColorBrush solidColorBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString(value));
 			// Frozen brushes are immutable and can be shared across threads.
 			solidColorBrush.Freeze();
 			// Replacing the entry updates DynamicResource users; StaticResource ones keep the old
 			// brush.
-			Application.Current.Resources[text] = solidColorBrush;
+			Application.Current.Resources[key] = solidColorBrush;
 		}
-		foreach (var (text2, text3) in new(string, string)[]
+		foreach (var (key, value) in new(string, string)[]
 		{
 			(ga.ii.ax(), flag ? ga.ii.ay() : ga.ii.aY()),
 			(ga.ii.aZ(), flag ? ga.ii.BA() : ga.ii.az()),
 			(ga.ii.Ba(), flag ? ga.ii.Bb() : ga.ii.BB())
 		})
 		{
-			Color color = (Color)ColorConverter.ConvertFromString(text3);
+			Color color = (Color)ColorConverter.ConvertFromString(value);
 			// Fades from the colour at the centre to fully transparent at the edge.
 			RadialGradientBrush radialGradientBrush = new RadialGradientBrush(color, Color.FromArgb(0, color.R, color.G, color.B));
 			radialGradientBrush.Freeze();
-			Application.Current.Resources[text2] = radialGradientBrush;
+			Application.Current.Resources[key] = radialGradientBrush;
 		}
 	}
 }
